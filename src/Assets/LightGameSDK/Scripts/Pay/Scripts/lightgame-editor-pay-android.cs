@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace LightGameSDK.Pay.Editor.Android
+{
+    public class LGPaySettingsAndroid : ScriptableObject
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace LightGameSDK.Pay.Editor.iOS
+{
+    public class LGPaySettingsiOS : ScriptableObject
+    {
+    }
+}

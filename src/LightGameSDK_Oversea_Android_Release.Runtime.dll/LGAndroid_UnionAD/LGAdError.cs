@@ -1,0 +1,9 @@
+using System;
+namespace FenvaDex.Union
+{
+    public class LGAdError : EventArgs
+    {
+        public long Code;
+        public string Message;
+    }
+}

@@ -1,0 +1,16 @@
+using FenvaDex.Union;
+namespace FenvaDex.Union
+{
+    [System.Obsolete("请使用InterstitialAd替代", false)]
+    public class LGFullScreenVideoAdRequestParams:LGBaseAdRequestParams
+    {
+        public LGFullScreenVideoAdRequestParams()
+        {
+            expectedImageSize = new ExpectedImageSize(1080, 1920);
+        }
+        /// <summary>
+        /// 如果在服务端后台开启千人千面, 该参数必须传. 不开启千人千面, 开发者可以不传
+        /// </summary>
+        public string userID;
+    }
+}

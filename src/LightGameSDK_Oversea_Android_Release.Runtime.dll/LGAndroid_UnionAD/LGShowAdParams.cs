@@ -1,0 +1,8 @@
+namespace FenvaDex.Union
+{
+    public class LGShowAdParams
+    {
+        public LGRitScenesType RitScenesType;
+        public string CustomRitScenes;
+    }
+}

@@ -1,0 +1,8 @@
+namespace LightGameSDK.Ad
+{
+    public enum ORIENTATION
+    {
+        VERTICAL = 1, 
+        HORIZONTAL = 2
+    }
+}

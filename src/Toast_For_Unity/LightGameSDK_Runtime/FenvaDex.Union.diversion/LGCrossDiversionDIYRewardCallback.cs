@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace FenvaDex.Union.diversion
+{
+    public interface LGCrossDiversionDIYRewardCallback
+    {
+        void result(Dictionary<string, int> reward);
+    }
+}
