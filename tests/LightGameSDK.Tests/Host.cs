@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Events;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -14,6 +15,11 @@ namespace LightGameSDK.Tests
     public abstract class HostTest : IDisposable
     {
         protected readonly List<string> Exceptions = new List<string>();
+
+        /// <summary>
+        /// What reached the game, in order, as recorded by On(...).
+        /// </summary>
+        protected readonly List<string> Events = new List<string>();
 
         protected HostTest()
         {
@@ -62,6 +68,21 @@ namespace LightGameSDK.Tests
             }
 
             return javaObject;
+        }
+
+        protected void On(UnityEvent unityEvent, string name)
+        {
+            unityEvent.AddListener(() => Events.Add(name));
+        }
+
+        protected void On<T0>(UnityEvent<T0> unityEvent, string name)
+        {
+            unityEvent.AddListener(a => Events.Add($"{name} {a}"));
+        }
+
+        protected void On<T0, T1>(UnityEvent<T0, T1> unityEvent, string name)
+        {
+            unityEvent.AddListener((a, b) => Events.Add($"{name} {a} {b}"));
         }
 
         protected static T Add<T>() where T : Component
