@@ -36,5 +36,11 @@ namespace FenvaDex.Union
         {
             return LGSDKCore.CallStatic<UnityEngine.AndroidJavaObject>("getGPService");
         }
+
+        // Android 账号服务能力
+        public static UnityEngine.AndroidJavaObject GetAccountService()
+        {
+            return LGSDKCore.CallStatic<UnityEngine.AndroidJavaObject>("getAccountService");
+        }
     }
 }
