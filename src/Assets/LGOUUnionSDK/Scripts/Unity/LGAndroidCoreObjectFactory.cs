@@ -42,5 +42,17 @@ namespace FenvaDex.Union
         {
             return LGSDKCore.CallStatic<UnityEngine.AndroidJavaObject>("getAccountService");
         }
+
+        // Android 支付服务能力
+        public static UnityEngine.AndroidJavaObject GetPayService()
+        {
+            return LGSDKCore.CallStatic<UnityEngine.AndroidJavaObject>("getPayService");
+        }
+
+        // Android 推送服务能力
+        public static UnityEngine.AndroidJavaObject GetPushService()
+        {
+            return LGSDKCore.CallStatic<UnityEngine.AndroidJavaObject>("getPushService");
+        }
     }
 }
