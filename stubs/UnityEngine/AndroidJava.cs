@@ -21,15 +21,9 @@ namespace UnityEngine
         /// </summary>
         public readonly string ClassName;
 
-        /// <summary>
-        /// The arguments the Java constructor got.
-        /// </summary>
-        public readonly object[] ConstructorArgs;
-
         public AndroidJavaObject(string className, params object[] args)
         {
             ClassName = className;
-            ConstructorArgs = args;
         }
 
         public void Call(string methodName, params object[] args)
@@ -129,14 +123,8 @@ namespace UnityEngine
 
     public class AndroidJavaProxy
     {
-        /// <summary>
-        /// The Java interface this proxy implements.
-        /// </summary>
-        public readonly string JavaInterface;
-
         public AndroidJavaProxy(string javaInterface)
         {
-            JavaInterface = javaInterface;
         }
 
         /// <summary>

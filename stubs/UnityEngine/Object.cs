@@ -2,7 +2,6 @@
 // ScriptableObject) with Unity's Awake / OnDestroy calls; Update is run by UnityStandIn.RunFrame.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -61,11 +60,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
     }
 
-    public class Behaviour : Component
-    {
-    }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
     }
 
