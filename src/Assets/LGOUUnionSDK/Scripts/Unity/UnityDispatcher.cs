@@ -18,7 +18,10 @@ namespace FenvaDex.Union
 
         private static UnityDispatcher _instance;
 
-        public static void PostTask(Action task, TaskTag tag)
+        /// <summary>
+        /// 创建派发用的 GameObject (若尚无); Unity 只允许在主线程创建, 故须在原生 SDK 回调前于主线程调用
+        /// </summary>
+        public static void Init()
         {
             lock (Tasks)
             {
@@ -28,7 +31,14 @@ namespace FenvaDex.Union
                     DontDestroyOnLoad(dispatcherObject);
                     _instance = dispatcherObject.AddComponent<UnityDispatcher>();
                 }
+            }
+        }
 
+        public static void PostTask(Action task, TaskTag tag)
+        {
+            Init();
+            lock (Tasks)
+            {
                 Tasks.Enqueue(task);
             }
         }
