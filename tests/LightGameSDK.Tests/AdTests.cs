@@ -402,6 +402,11 @@ namespace LightGameSDK.Tests
             Assert.Same(topBanner, Call("remove").Target);
             Assert.Equal(1, Count("remove"));
             Assert.Equal(new[] { "fail 9", "show", "click", "closed 0" }, Events);
+
+            manager.ShowBanner("ios", "bn-1", 40, 60);
+            manager.RemoveBanner("ios", "bn-1");
+            Answer("loadBannerAd", "onAdLoad", JavaObject());
+            Assert.Equal(1, Count("show"));
         }
     }
 }

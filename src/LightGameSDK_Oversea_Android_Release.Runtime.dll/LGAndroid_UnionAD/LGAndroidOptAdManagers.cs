@@ -105,6 +105,7 @@ namespace FenvaDex.Union
             if (_banners.TryGetValue(androidRitId, out var banner))
             {
                 _banners.Remove(androidRitId);
+                banner.OnBannerAdLoaded = null;
                 banner.RemoveBannerAd();
                 banner.Dispose();
             }
