@@ -115,6 +115,7 @@ namespace LightGameSDK.Tests
             On(splash.onDidClose, "close");
             On(splash.onShowFail, "showFail");
 
+            splash.Show();
             splash.LoadAd();
             Answer("loadSplashAd", "onTimeout");
             Answer("loadSplashAd", "onError", 1, "x");
@@ -137,7 +138,8 @@ namespace LightGameSDK.Tests
         public void BannerShowsAtCustomAndPresetPositionsAndCloses()
         {
             Screen.width = 1080;
-            Screen.safeArea = new Rect(0, 80, 1080, 1760);
+            Screen.height = 1920;
+            Screen.safeArea = new Rect(0, 40, 1080, 1780);
             var banner = Add<LightGameBannerAd>();
             banner.androidAdId = "bn-1";
             banner.expectedImageSize = new Vector2Int(600, 90);
@@ -154,6 +156,7 @@ namespace LightGameSDK.Tests
 
             banner.LoadAd();
             Answer("loadBannerAd", "onError", 7, "x");
+            banner.ShowAtCustomPosition();
             Answer("loadBannerAd", "onAdLoad", JavaObject());
             banner.ShowAtCustomPosition();
             banner.position = LGBannerPosition.Top;
@@ -173,7 +176,7 @@ namespace LightGameSDK.Tests
 
             Assert.Equal(new object[] { "bn-1", 600, 90, true },
                 new[] { "codeID", "width", "height", "allowShowCloseBtn" }.Select(f => Request("loadBannerAd", f)));
-            Assert.Equal(new[] { "12,34", "240,80", "240,1750" },
+            Assert.Equal(new[] { "12,34", "240,100", "240,1790" },
                 UnityStandIn.JavaCalls.Where(c => c.Method == "show").Select(c => $"{c.Args[1]},{c.Args[2]}"));
             Assert.Equal(1, Count("remove"));
             Assert.Equal("不感兴趣", closed.Single()["name"]);
@@ -379,6 +382,7 @@ namespace LightGameSDK.Tests
         public void OptBannerManagerShowsOnceLoadedAndRemovesById()
         {
             Screen.width = 1080;
+            Screen.height = 1920;
             Screen.safeArea = new Rect(0, 80, 1080, 1760);
             var manager = LGSDKOptAd.OptAdService.CreateBannerAd();
             manager.OnShow += () => Events.Add("show");

@@ -28,10 +28,10 @@ namespace FenvaDex.Union
             switch (position)
             {
                 case LGBannerPosition.Top:
-                    y = (int) safeArea.yMin;
+                    y = Screen.height - (int) safeArea.yMax;
                     break;
                 case LGBannerPosition.Bottom:
-                    y = (int) safeArea.yMax - height;
+                    y = Screen.height - (int) safeArea.yMin - height;
                     break;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(position), position, null);

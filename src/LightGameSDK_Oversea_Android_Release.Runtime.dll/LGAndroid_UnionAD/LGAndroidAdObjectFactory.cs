@@ -35,18 +35,18 @@ namespace FenvaDex.Union
             });
         }
 
-        // 展示已加载的广告, showParams 为 null 时不带展示场景
+        // 展示已加载的广告, 未加载成功时 ad 为 null, 不展示; showParams 为 null 时不带展示场景
         public static void ShowAd(AndroidJavaObject ad, LGShowAdParams showParams)
         {
             LGAndroidCoreObjectFactory.RunOnAndroidUIThread(() =>
             {
                 if (showParams == null)
                 {
-                    ad.Call("show", LGAndroidCoreObjectFactory.GetActivity());
+                    ad?.Call("show", LGAndroidCoreObjectFactory.GetActivity());
                 }
                 else
                 {
-                    ad.Call("show", LGAndroidCoreObjectFactory.GetActivity(), (int) showParams.RitScenesType,
+                    ad?.Call("show", LGAndroidCoreObjectFactory.GetActivity(), (int) showParams.RitScenesType,
                         showParams.CustomRitScenes);
                 }
             });

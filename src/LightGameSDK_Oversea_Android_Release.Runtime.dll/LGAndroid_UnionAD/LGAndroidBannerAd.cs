@@ -26,7 +26,7 @@ namespace FenvaDex.Union
         {
             LGAndroidCoreObjectFactory.RunOnAndroidUIThread(() =>
             {
-                _ad.Call("show", LGAndroidCoreObjectFactory.GetActivity(), x, y);
+                _ad?.Call("show", LGAndroidCoreObjectFactory.GetActivity(), x, y);
             });
         }
 
