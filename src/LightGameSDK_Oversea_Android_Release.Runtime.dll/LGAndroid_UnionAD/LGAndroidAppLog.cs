@@ -56,10 +56,10 @@ namespace FenvaDex.Union
         {
             private readonly Action<string> _oaIdCallBack;
 
-            public OaIdCallBack(Action<string> _oaIdCallBack) : base(
+            public OaIdCallBack(Action<string> oaIdCallBack) : base(
                 "com.ss.union.game.sdk.core.applog.AppLogOaidListener")
             {
-                this._oaIdCallBack = _oaIdCallBack;
+                _oaIdCallBack = oaIdCallBack;
             }
 
             public void onOaidLoaded(string oaId)

@@ -21,17 +21,17 @@ namespace FenvaDex.Union
                     var list = new List<LGGPPunishmentInfo>();
                     for (var i = 0; i < size; i++)
                     {
-                        var index = punishInfoList.Call<UnityEngine.AndroidJavaObject>("get", i);
+                        var punishInfo = punishInfoList.Call<UnityEngine.AndroidJavaObject>("get", i);
                         var info = new LGGPPunishmentInfo()
                         {
-                            punishId = index.Get<int>("punish_info_id"),
-                            punishName = index.Get<string>("punish_info_name"),
-                            recordId = index.Get<int>("punish_record_id"),
-                            extraInfo = index.Get<string>("string_extra"),
-                            reason = index.Get<string>("punish_reason"),
-                            startTimestamp = index.Get<long>("started_at"),
-                            endTimestamp = index.Get<long>("ended_at"),
-                            tips = index.Get<string>("dialog_tips")
+                            punishId = punishInfo.Get<int>("punish_info_id"),
+                            punishName = punishInfo.Get<string>("punish_info_name"),
+                            recordId = punishInfo.Get<int>("punish_record_id"),
+                            extraInfo = punishInfo.Get<string>("string_extra"),
+                            reason = punishInfo.Get<string>("punish_reason"),
+                            startTimestamp = punishInfo.Get<long>("started_at"),
+                            endTimestamp = punishInfo.Get<long>("ended_at"),
+                            tips = punishInfo.Get<string>("dialog_tips")
                         };
                         list.Add(info);
                     }

@@ -53,7 +53,7 @@ namespace LightGameSDK.Ad
             _rewardVideoAd.OnLoadError = (i, s) => onLoadError?.Invoke(i, s);
             _rewardVideoAd.OnAdShow_Interaction = () => onAdShow?.Invoke();
             _rewardVideoAd.OnAdClose_Interaction = () => onAdClose?.Invoke();
-            _rewardVideoAd.OnRewardAdVerify_Interaction = (b, f, arg3) => onRewardAdVerify?.Invoke(b, f, arg3);
+            _rewardVideoAd.OnRewardAdVerify_Interaction = (rewardVerify, rewardAmount, rewardName) => onRewardAdVerify?.Invoke(rewardVerify, rewardAmount, rewardName);
             _rewardVideoAd.OnVideoError_Interaction = () => onVideoError?.Invoke();
             _rewardVideoAd.OnVideoComplete_Interaction = () => onVideoComplete?.Invoke();
             _rewardVideoAd.OnAdClick_Interaction = () => onAdClick?.Invoke();
