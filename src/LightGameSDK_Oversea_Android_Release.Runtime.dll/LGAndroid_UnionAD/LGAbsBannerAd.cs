@@ -20,10 +20,7 @@ namespace FenvaDex.Union
         public void ShowBannerAd(LGBannerPosition position, int expectedImageWidth, int expectedImageHeight)
         {
             var safeArea = Screen.safeArea;
-            var width = expectedImageWidth;
-            var height = expectedImageHeight;
-
-            var x = (Screen.width - width) / 2;
+            var x = (Screen.width - expectedImageWidth) / 2;
             int y;
             switch (position)
             {
@@ -31,7 +28,7 @@ namespace FenvaDex.Union
                     y = Screen.height - (int) safeArea.yMax;
                     break;
                 case LGBannerPosition.Bottom:
-                    y = Screen.height - (int) safeArea.yMin - height;
+                    y = Screen.height - (int) safeArea.yMin - expectedImageHeight;
                     break;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(position), position, null);

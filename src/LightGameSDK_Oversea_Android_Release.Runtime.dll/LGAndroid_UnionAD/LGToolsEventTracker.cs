@@ -62,7 +62,7 @@ namespace FenvaDex.Union
                 eventTracker.extra = string.Join(Environment.NewLine, param);
             }
             var report = JsonUtility.ToJson(eventTracker);
-            var response = await eventTrackerHttpClient.PostAsync(eventTrackerHost+eventTrackerUrl,new StringContent(report, Encoding.UTF8, "application/json"));
+            await eventTrackerHttpClient.PostAsync(eventTrackerHost+eventTrackerUrl,new StringContent(report, Encoding.UTF8, "application/json"));
         }
         
         private static string Timestamp()

@@ -37,9 +37,7 @@ namespace FenvaDex.Union
 
         public override string FetchAgeLimitTips()
         {
-            string result = LGAndroidDevKitObjectFactory.LGSDKDevKit.CallStatic<string>("fetchAgeLimitTips");
-
-            return result;
+            return LGAndroidDevKitObjectFactory.LGSDKDevKit.CallStatic<string>("fetchAgeLimitTips");
         }
     }
 

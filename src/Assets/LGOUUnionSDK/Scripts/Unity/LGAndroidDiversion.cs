@@ -15,8 +15,8 @@ namespace FenvaDex.Union
             LGAndroidCoreObjectFactory.RunOnAndroidUIThread(() =>
             {
                 UnityEngine.Debug.Log("setCrossDiversionDIYRewardCallback 执行");
-                LGAndroidDiversion.SetCrossDiversionDIYRewardCallback setCrossDiversionDIYRewardCallback =
-                    new LGAndroidDiversion.SetCrossDiversionDIYRewardCallback(OnResultReward);
+                SetCrossDiversionDIYRewardCallback setCrossDiversionDIYRewardCallback =
+                    new SetCrossDiversionDIYRewardCallback(OnResultReward);
                 LGAndroidDevKitObjectFactory.GetCrossDiversionService().Call("setCrossDiversionDIYRewardCallback",
                     setCrossDiversionDIYRewardCallback);
             });
@@ -28,8 +28,8 @@ namespace FenvaDex.Union
             LGAndroidCoreObjectFactory.RunOnAndroidUIThread(() =>
             {
                 UnityEngine.Debug.Log("reportCrossDiversionDIYRewardCallback 执行");
-                LGAndroidDiversion.ReportCrossDiversionDIYRewardCallback reportCrossDiversionDIYRewardCallback =
-                    new LGAndroidDiversion.ReportCrossDiversionDIYRewardCallback(ResultReward);
+                ReportCrossDiversionDIYRewardCallback reportCrossDiversionDIYRewardCallback =
+                    new ReportCrossDiversionDIYRewardCallback(ResultReward);
                 LGAndroidDevKitObjectFactory.GetCrossDiversionService().Call(
                     "reportCrossDiversionDIYRewardCallback", callbackName, reportCrossDiversionDIYRewardCallback);
             });
